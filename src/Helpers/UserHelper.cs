@@ -1,0 +1,28 @@
+/*
+ * Checks the format of an e-mail address with one regular expression. A null argument makes Match
+ * throw, and the catch turns that into false.
+ */
+using Parse;
+using System.Text.RegularExpressions;
+
+namespace FenleVio.Helpers
+{
+    public static class UserHelper
+    {
+        public static bool IsValidEmail(string email)
+        {
+            try
+            {
+                // Every dot-suffix after the first domain label must be two or three word
+                // characters, so an address ending in a four-letter suffix fails.
+                var regex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+                var match = regex.Match(email);
+                return match.Success;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+    }
+}
