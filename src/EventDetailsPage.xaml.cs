@@ -17,7 +17,8 @@ namespace FenleVio
     public partial class EventDetailsPage : ContentPage
     {
         /// <summary>
-        /// Null until InitLoadEventDetailsView has finished awaiting its fetch.
+        /// The event handed to the constructor, or null until InitLoadEventDetailsView has
+        /// finished awaiting its fetch.
         /// </summary>
         Event CurrentEvent;
 
@@ -25,6 +26,11 @@ namespace FenleVio
         {
             InitializeComponent();
 
+        }
+
+        public EventDetailsPage(Event currentEvent) : this()
+        {
+            CurrentEvent = currentEvent;
         }
 
 

@@ -165,7 +165,7 @@ namespace FenleVio
             {
                 await DisplayAlert("Der er opstået en fejl", "Vi bliver nød til at genstarte app'en. Log venligst på igen. Vi beklager ulejligheden.", "OK");
                 await Parse.ParseUser.LogOutAsync();
-                await Navigation.PopAsync();
+                await Navigation.PopModalAsync();
             }
         }
 

@@ -8,11 +8,17 @@ using FenleVio.Helpers;
 using System.Collections.Generic;
 
 namespace FenleVio {
+    public delegate void Signout();
+
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ProfilePage : ContentPage {
 
         #region events & overrides
         public event Signout SignoutClicked;
+
+        public ProfilePage() {
+            InitializeComponent();
+        }
 
         protected async override void OnAppearing() {
             base.OnAppearing();

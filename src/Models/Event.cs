@@ -10,6 +10,7 @@ using Parse;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 
 namespace FenleVio.Models
@@ -151,6 +152,17 @@ namespace FenleVio.Models
             {
                 _toDateTime = timespanPO.Get<DateTime>("toDate").ToLocalTime();
             }
+        }
+
+        /// <summary>
+        /// The event with this object id, merged with its earliest time span. Throws a
+        /// ParseException when either is not found.
+        /// </summary>
+        public static async Task<Event> GetEventAsyncByObjId(string id)
+        {
+            var eventPO = await ParseObject.GetQuery("Event").GetAsync(id);
+            var timespanPO = await ParseObject.GetQuery("EventTimeSpan").WhereEqualTo("event", eventPO).OrderBy("fromDate").FirstAsync();
+            return new Event(eventPO, timespanPO);
         }
     }
 }
