@@ -5,6 +5,13 @@ namespace FenleVio.Droid {
 	
 	public partial class Resource {
 		
+		public partial class Layout {
+			
+			public const int Tabbar = 2130903040;
+			
+			public const int Toolbar = 2130903041;
+		}
+		
 		public partial class Styleable {
 			
 			public static int[] ActionBar = new int[] {
