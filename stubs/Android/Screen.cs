@@ -83,7 +83,7 @@ namespace Xamarin.Forms.Platform.Android
         /// <summary>
         /// Carries out one typed command on the UI thread; false once the app should end.
         /// </summary>
-        public bool Type(string command) => ui.Invoke(() => Execute(command.Trim()));
+        public bool Type(string command) => ui.Invoke(() => Execute(command.TrimStart().TrimEnd('\r', '\n')));
 
         string Render()
         {
@@ -134,7 +134,7 @@ namespace Xamarin.Forms.Platform.Android
                 {
                     var cell = list.TemplatedItems[i];
                     var row = new Row { List = list, Index = i, Cell = cell };
-                    text.Append(' ', depth * 2).Append(numbered ? "[" + Number(row) + "] " : "    ").AppendLine(Inline(cell));
+                    text.Append(' ', depth * 2).Append(numbered ? "[" + Number(row) + "] " : "    ").AppendLine(Inline(cell, false));
                     foreach (var button in Descendants(cell).Where(e => e is Button || e is ImageButton))
                         text.Append(' ', depth * 2 + 2).Append(numbered ? "[" + Number(button) + "] " : "    ").AppendLine(Inline(button));
                 }
@@ -152,9 +152,9 @@ namespace Xamarin.Forms.Platform.Android
         /// <summary>
         /// The texts of an element and what it holds, on one line.
         /// </summary>
-        static string Inline(Element element)
+        static string Inline(Element element, bool buttons = true)
         {
-            if (element is VisualElement visual && !visual.IsVisible)
+            if (element is VisualElement visual && !visual.IsVisible || !buttons && (element is Button || element is ImageButton))
                 return string.Empty;
             switch (element)
             {
@@ -169,7 +169,7 @@ namespace Xamarin.Forms.Platform.Android
                 case TextCell textCell:
                     return textCell.Text + " " + textCell.Detail;
             }
-            return string.Join("  ", ((IElementController)element).LogicalChildren.Select(Inline).Where(s => s.Length > 0));
+            return string.Join("  ", ((IElementController)element).LogicalChildren.Select(child => Inline(child, buttons)).Where(s => s.Length > 0));
         }
 
         /// <summary>
@@ -226,21 +226,22 @@ namespace Xamarin.Forms.Platform.Android
         bool Execute(string command)
         {
             Notice = null;
-            if (command == "quit")
+            var verb = command.Trim();
+            if (verb == "quit")
                 return false;
             if (alerts.Count > 0)
             {
                 var alert = alerts.Peek();
-                if (command == "1" || command == "2" && alert.Accept != null)
+                if (verb == "1" || verb == "2" && alert.Accept != null)
                 {
                     alerts.Dequeue();
-                    alert.SetResult(command == "1" && alert.Accept != null);
+                    alert.SetResult(verb == "1" && alert.Accept != null);
                 }
                 else
                     Notice = "Vælg en af beskedens knapper";
                 return true;
             }
-            if (command == "back")
+            if (verb == "back")
             {
                 if (!Top.SendBackButtonPressed())
                 {
@@ -252,7 +253,7 @@ namespace Xamarin.Forms.Platform.Android
             }
             Render();
             var parts = command.Split(new[] { ' ' }, 2);
-            if (!int.TryParse(parts[0], out var number) || number < 1 || number > actions.Count)
+            if (!int.TryParse(parts[0].Trim(), out var number) || number < 1 || number > actions.Count)
             {
                 Notice = "Ukendt kommando: " + command;
                 return true;

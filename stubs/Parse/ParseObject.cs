@@ -136,6 +136,7 @@ namespace Parse
     public class ParseUser : ParseObject
     {
         static ParseUser currentUser;
+        static string currentUserFile;
 
         public ParseUser() : base("_User")
         {
@@ -144,12 +145,16 @@ namespace Parse
         static string SessionFile => System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "FenleVio", "parse-session.json");
 
         /// <summary>
-        /// The logged-in user, read from the session file on first use after a start.
+        /// The logged-in user, read from the session file on first use after a start (or after the
+        /// user's data folder changes).
         /// </summary>
         public static ParseUser CurrentUser
         {
             get
             {
+                if (currentUserFile != SessionFile)
+                    currentUser = null;
+                currentUserFile = SessionFile;
                 if (currentUser == null && File.Exists(SessionFile))
                 {
                     var json = JObject.Parse(File.ReadAllText(SessionFile));
@@ -184,6 +189,7 @@ namespace Parse
         static void BecomeCurrent(ParseUser user)
         {
             currentUser = user;
+            currentUserFile = SessionFile;
             var json = JObject.FromObject(user.data.Where(d => d.Key != "password").ToDictionary(d => d.Key, d => ParseClient.Encode(d.Value)));
             json["objectId"] = user.ObjectId;
             json["sessionToken"] = user.SessionToken;

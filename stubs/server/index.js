@@ -10,6 +10,8 @@ const settings = {
   appId: 'YOUR_PARSE_APPLICATION_ID',
   // The Windows key that the app sends as its client key (X-Parse-Windows-Key).
   dotNetKey: 'YOUR_PARSE_CLIENT_KEY',
+  // The key that the cloud code's own requests carry, since the server checks client keys.
+  javascriptKey: process.env.PARSE_JAVASCRIPT_KEY || 'fenlevio-local-javascript-key',
   masterKey: process.env.PARSE_MASTER_KEY || 'fenlevio-local-master-key',
   appName: 'FenleVio',
   databaseURI: process.env.DATABASE_URI || 'postgres://fenlevio:fenlevio@127.0.0.1:5432/fenlevio',
@@ -22,7 +24,8 @@ const settings = {
   // With the default, a query made inside cloud code fails in PromiseRouter.match.
   directAccess: false,
   allowClientClassCreation: true,
-  emailVerifySuccessOnInvalidEmail: false,
+  // ForgotPasswordPage tells the user when no account has the address.
+  passwordPolicy: { resetPasswordSuccessOnInvalidEmail: false },
   emailAdapter: mailAdapter({ folder: process.env.MAIL_DIR || path.join(__dirname, 'mail') }),
 };
 const config = { termsAndConditionsUrl: process.env.TERMS_URL || 'https://example.com/betingelser' };
