@@ -18,7 +18,7 @@ namespace Android.App
         readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
         long lastWork = DateTime.UtcNow.Ticks;
 
-        public static ActivityThread Current { get; private set; }
+        public static new ActivityThread Current { get; private set; }
 
         public Thread Thread { get; private set; }
 

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Net.Http;
+using Android.App;
 using System.Threading.Tasks;
 using FenleVio.Helpers;
 using FenleVio.Models;
@@ -77,6 +79,39 @@ namespace FenleVio.Tests
             Assert.Contains("Fra " + Day.ToString("dd.MM.yyyy", CultureInfo.InvariantCulture) + " 14.00 til", shown);
             app.Tap("Tilbage");
             app.WaitFor("=== InDayEventsPage");
+        }
+
+        [Fact]
+        public async Task Details_page_loads_an_event_by_its_object_id()
+        {
+            var (app, approved, _) = await Organizer();
+            var id = (await ParseObject.GetQuery("Event").WhereEqualTo("title", approved).FirstAsync()).ObjectId;
+            var (page, loading) = ActivityThread.Current.Invoke(() =>
+            {
+                var details = new EventDetailsPage();
+                return (details, details.InitLoadEventDetailsView(id));
+            });
+            await loading;
+            ActivityThread.Current.Invoke(() => app.Screen.Top.Navigation.PushModalAsync(page));
+            Assert.Contains(approved, app.WaitFor("Anne Hansen"));
+        }
+
+        [Fact]
+        public async Task Search_with_an_ended_session_alerts_and_returns_to_the_login_page()
+        {
+            var (app, _, _) = await Organizer();
+            using (var http = new HttpClient())
+            {
+                var logout = new HttpRequestMessage(HttpMethod.Post, ParseClient.ServerUrl + "logout");
+                logout.Headers.Add("X-Parse-Application-Id", "YOUR_PARSE_APPLICATION_ID");
+                logout.Headers.Add("X-Parse-Windows-Key", "YOUR_PARSE_CLIENT_KEY");
+                logout.Headers.Add("X-Parse-Session-Token", ParseUser.CurrentUser.SessionToken);
+                (await http.SendAsync(logout)).EnsureSuccessStatusCode();
+            }
+            app.Tap("Søg");
+            app.Answer("Vi bliver nød til at genstarte app'en");
+            app.WaitFor("] Log ind");
+            Assert.Null(ParseUser.CurrentUser);
         }
 
         [Fact]
