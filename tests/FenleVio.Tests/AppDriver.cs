@@ -116,6 +116,18 @@ namespace FenleVio.Tests
         }
 
         /// <summary>
+        /// A new user who exists on the server but is not logged in on this device.
+        /// </summary>
+        public static async Task<string> ExistingUser()
+        {
+            var email = NewEmail();
+            new AppDriver();
+            await SignUp(email);
+            await ParseUser.LogOutAsync();
+            return email;
+        }
+
+        /// <summary>
         /// Approving an event is the admins' work: one REST call with the master key.
         /// </summary>
         public static async Task Approve(string className, string objectId)

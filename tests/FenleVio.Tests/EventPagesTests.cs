@@ -92,7 +92,7 @@ namespace FenleVio.Tests
                 return (details, details.InitLoadEventDetailsView(id));
             });
             await loading;
-            ActivityThread.Current.Invoke(() => app.Screen.Top.Navigation.PushModalAsync(page));
+            await ActivityThread.Current.Invoke(() => app.Screen.Top.Navigation.PushModalAsync(page));
             Assert.Contains(approved, app.WaitFor("Anne Hansen"));
         }
 

@@ -31,7 +31,7 @@ namespace FenleVio.Tests
 
             app.Tap("Nulstil adgangskode");
             app.Answer("Vi har sendt dig en email med instruktioner");
-            Assert.Single(SignupAndPasswordTests.Mails(email));
+            AppDriver.Wait(() => SignupAndPasswordTests.Mails(email).Length == 1);
 
             app.Tap("Log ud");
             app.WaitFor("] Log ind");

@@ -76,11 +76,8 @@ namespace FenleVio.Tests
         [Fact]
         public async Task Taken_username_shows_its_alert_and_terms_open_from_Parse_Config()
         {
-            var email = AppDriver.NewEmail();
-            var app = new AppDriver();
-            await AppDriver.SignUp(email);
-            await ParseUser.LogOutAsync();
-            app = OpenSignup();
+            var email = await AppDriver.ExistingUser();
+            var app = OpenSignup();
             app.Tap("Jeg accepterer betingelserne");
             Assert.Contains("* Åbner https://example.com/betingelser", app.Shown);
 
@@ -93,17 +90,15 @@ namespace FenleVio.Tests
         [Fact]
         public async Task Forgot_password_sends_the_reset_mail_and_closes()
         {
-            var email = AppDriver.NewEmail();
-            var app = new AppDriver();
-            await AppDriver.SignUp(email);
-            await ParseUser.LogOutAsync();
-            app.Start();
+            var email = await AppDriver.ExistingUser();
+            var app = new AppDriver().Start();
             app.Tap("Glemt adgangskode?");
             app.WaitFor("=== ForgotPasswordPage");
             app.Enter("Email", " " + email + " ");
             app.Tap("Nulstil");
             app.Answer("Vi har sendt dig en email med instrukser");
             app.WaitFor("=== MainPage");
+            AppDriver.Wait(() => Mails(email).Length == 1);
             var mail = File.ReadAllText(Mails(email).Single());
             Assert.Contains("To: " + email, mail);
             Assert.Contains("request_password_reset", mail);

@@ -53,11 +53,8 @@ namespace FenleVio.Tests
         [Fact]
         public async Task Wrong_password_shows_its_alert()
         {
-            var email = AppDriver.NewEmail();
-            var app = new AppDriver();
-            await AppDriver.SignUp(email);
-            await ParseUser.LogOutAsync();
-            app.Start();
+            var email = await AppDriver.ExistingUser();
+            var app = new AppDriver().Start();
             app.Enter("Email", email.ToUpper() + " ");
             app.Enter("Adgangskode", "forkert");
             app.Tap("Log ind");
@@ -68,11 +65,8 @@ namespace FenleVio.Tests
         [Fact]
         public async Task Login_opens_the_events_page_and_a_restart_logs_in_by_itself()
         {
-            var email = AppDriver.NewEmail();
-            var app = new AppDriver();
-            await AppDriver.SignUp(email);
-            await ParseUser.LogOutAsync();
-            app.Start();
+            var email = await AppDriver.ExistingUser();
+            var app = new AppDriver().Start();
             app.Enter("Email", email);
             app.Enter("Adgangskode", "hemmelig");
             app.Tap("Log ind");
