@@ -16,7 +16,6 @@ const settings = {
   appName: 'FenleVio',
   databaseURI: process.env.DATABASE_URI || 'postgres://fenlevio:fenlevio@127.0.0.1:5432/fenlevio',
   cloud: path.join(__dirname, 'cloud', 'main.js'),
-  logsFolder: path.join(__dirname, 'logs'),
   serverURL,
   publicServerURL: serverURL,
   port,
