@@ -97,14 +97,11 @@ namespace Xamarin.Forms
 {
     public static class Forms
     {
-        public static bool IsInitialized { get; private set; }
-
         public static void Init(Activity activity, Bundle bundle)
         {
             Device.PlatformServices = new PlatformServices(ActivityThread.Current);
             Device.SetIdiom(TargetIdiom.Phone);
             DependencyService.Register<Internals.ISystemResourcesProvider, SystemResourcesProvider>();
-            IsInitialized = true;
         }
     }
 }
@@ -113,11 +110,11 @@ namespace Xamarin
 {
     public static class FormsMaps
     {
-        public static bool IsInitialized { get; private set; }
-
+        /// <summary>
+        /// The map view here needs no platform set-up.
+        /// </summary>
         public static void Init(Activity activity, Bundle bundle)
         {
-            IsInitialized = true;
         }
     }
 }
@@ -126,11 +123,11 @@ namespace Xamarin.Essentials
 {
     public static class Platform
     {
-        public static Activity CurrentActivity { get; private set; }
-
+        /// <summary>
+        /// Preferences and Geocoding here need no activity.
+        /// </summary>
         public static void Init(Activity activity, Bundle bundle)
         {
-            CurrentActivity = activity;
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace Parse
         public string ObjectId { get; internal set; }
         public ParseACL ACL { get; set; }
 
-        internal virtual string Path => ClassName == "_User" ? "users" : "classes/" + ClassName;
+        internal string Path => ClassName == "_User" ? "users" : "classes/" + ClassName;
 
         public object this[string key]
         {
