@@ -45,13 +45,19 @@ namespace FenleVio
             await Navigation.PopModalAsync();
         }
 
-        void AddEventTimeClicked(object sender, EventArgs e)
+        async void AddEventTimeClicked(object sender, EventArgs e)
         {
             DateTime startDate = xStartDatePicker.Date;
             startDate = startDate.Add(xStartTimePicker.Time);
 
             DateTime endDate = xEndDatePicker.Date;
             endDate = endDate.Add(xEndTimePicker.Time);
+
+            if (endDate < startDate)
+            {
+                await DisplayAlert("", "Sluttidspunktet kan ikke være før starttidspunktet", "OK");
+                return;
+            }
 
             EventTimeSpan myEventTimeSpan = new EventTimeSpan { FromDate = startDate, ToDate = endDate };
             EventTimes.Add(myEventTimeSpan);

@@ -129,11 +129,16 @@ namespace FenleVio
                 FoundEvents = new ObservableCollection<Event>(events);
                 xEventList.ItemsSource = FoundEvents;
                 xCalendar.DataSource = new CalendarEventCollection();
+                // The previous search's event pins go; the address pin, which has no label, stays.
+                foreach (Pin eventPin in map.Pins.Where(p => p.Label != string.Empty).ToList())
+                {
+                    map.Pins.Remove(eventPin);
+                }
                 foreach (Event e in events)
                 {
                     CalendarInlineEvent calendarEvent = new CalendarInlineEvent();
                     calendarEvent.StartTime = e.FromDateAndTime.ToLocalTime();
-                    calendarEvent.EndTime = e.FromDateAndTime.ToLocalTime();
+                    calendarEvent.EndTime = e.ToDateAndTime.ToLocalTime();
                     calendarEvent.Subject = e.Title;
                     calendarEvent.Color = (Color)Application.Current.Resources["OrangeColor"];
                     xCalendar.DataSource.Add(calendarEvent);

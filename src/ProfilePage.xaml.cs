@@ -107,6 +107,7 @@ namespace FenleVio {
                 await DisplayAlert("Nulstil adgangskode", $"Vi har sendt dig en email med instruktioner om hvordan du nulstiller din adgangskode. Næste gang du logger ind i FenleVio app'en, skal du bruge den nye kode.", "OK");
             } catch (ParseException ex) {
                 Console.WriteLine(ex.Message);
+                await DisplayAlert("", "Vi kunne ikke nulstille din adgangskode. Måske er email adressen ikke korrekt. Prøv igen,", "OK");
             }
         }
 
@@ -137,7 +138,10 @@ namespace FenleVio {
                 xEmailEntry.Text = parseUser.Email;
             } catch (ParseException e) {
                 Console.WriteLine(e.Message);
+                await DisplayAlert("Der er opstået en fejl", "Vi bliver nød til at genstarte app'en. Log venligst på igen. Vi beklager ulejligheden.", "OK");
                 await ParseUser.LogOutAsync();
+                await Navigation.PopModalAsync();
+                SignoutClicked.Invoke();
             }
         }
 

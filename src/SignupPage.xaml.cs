@@ -2,7 +2,7 @@
  * Collects the sign-up details, checks them in a fixed order and creates a Parse user, then opens
  * the events page modally if that succeeds. The signup button runs DoSignup, which stops at the
  * first failed check and shows an alert. Each time the page appears, the terms label is made
- * tappable with a URL read from the Parse config.
+ * tappable with a URL read from the Parse config, replacing the tap handler it had.
  */
 using System;
 using Xamarin.Forms;
@@ -26,16 +26,25 @@ namespace FenleVio
 			base.OnAppearing();
 
 			// Waits for the server's current config before the terms label gets its tap handler,
-			// and reads the URL under the key termsAndConditionsUrl.
-			ParseConfig config = await ParseConfig.GetCurrentConfigAsync();
-			var termsUrl = config.Get<String>("termsAndConditionsUrl");
-
-			var termsTap = new TapGestureRecognizer
+			// and reads the URL under the key termsAndConditionsUrl. If the config can't be had,
+			// the label keeps the handler it had.
+			try
 			{
-				NumberOfTapsRequired = 1
-			};
-			termsTap.Tapped += (s, e) => Device.OpenUri(new Uri(termsUrl));
-			xTermsAndConditions.GestureRecognizers.Add(termsTap);
+				ParseConfig config = await ParseConfig.GetCurrentConfigAsync();
+				var termsUrl = config.Get<String>("termsAndConditionsUrl");
+
+				var termsTap = new TapGestureRecognizer
+				{
+					NumberOfTapsRequired = 1
+				};
+				termsTap.Tapped += (s, e) => Device.OpenUri(new Uri(termsUrl));
+				xTermsAndConditions.GestureRecognizers.Clear();
+				xTermsAndConditions.GestureRecognizers.Add(termsTap);
+			}
+			catch (Exception ex)
+			{
+				Console.WriteLine(ex.Message);
+			}
 		}
 
 		async void OnSignupTapped(object sender,EventArgs e)
@@ -118,15 +127,15 @@ namespace FenleVio
 					Email = xEmail.Text.Trim().ToLower(),
 					Password = xPassword.Text
 				};
-				// The account is created first, and the profile fields are written and saved
-				// afterwards in a separate request.
-				await newUser.SignUpAsync();
-
+				// The profile fields are set before the account is created, so the sign-up
+				// request saves them with it.
 				newUser["firstName"] = xFirstName.Text;
 				newUser["lastName"] = xLastName.Text;
 				// Picker index 1 means company, and any other selected index is stored as false.
 				var isCompany = (xProfileType.SelectedIndex == 1);
 				newUser["isCompany"] = isCompany;
+				await newUser.SignUpAsync();
+
 				await newUser.SaveAsync();
 
 				LoadingCircle.IsRunning = false;

@@ -13,9 +13,9 @@ namespace FenleVio.Helpers
         {
             try
             {
-                // Every dot-suffix after the first domain label must be two or three word
-                // characters, so an address ending in a four-letter suffix fails.
-                var regex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+                // Every dot-suffix after the first domain label must be at least two word
+                // characters, so "info" and other longer suffixes pass.
+                var regex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
                 var match = regex.Match(email);
                 return match.Success;
             }

@@ -22,6 +22,10 @@ namespace FenleVio.Tests
         public const string MasterKey = "fenlevio-local-master-key";
         public string DataHome { get; }
         public Screen Screen { get; private set; }
+        /// <summary>
+        /// What the UI thread wrote to stderr: there an unhandled exception, which ends an Android app.
+        /// </summary>
+        public StringWriter Errors { get; } = new StringWriter();
 
         public AppDriver(string dataHome = null)
         {
@@ -48,6 +52,7 @@ namespace FenleVio.Tests
         /// </summary>
         public AppDriver Start(string firstPage = "MainPage")
         {
+            Console.SetError(Errors);
             ActivityThread.Start(typeof(FenleVio.Droid.MainActivity).Assembly, echo: false);
             Wait(() => Screen.Current?.Application != null);
             Screen = Screen.Current;
@@ -137,6 +142,15 @@ namespace FenleVio.Tests
             {
                 Content = new StringContent("{\"approved\":true}", Encoding.UTF8, "application/json")
             };
+            request.Headers.Add("X-Parse-Application-Id", "YOUR_PARSE_APPLICATION_ID");
+            request.Headers.Add("X-Parse-Master-Key", MasterKey);
+            (await http.SendAsync(request)).EnsureSuccessStatusCode();
+        }
+
+        public static async Task Delete(string path)
+        {
+            using var http = new HttpClient();
+            var request = new HttpRequestMessage(HttpMethod.Delete, ParseClient.ServerUrl + path);
             request.Headers.Add("X-Parse-Application-Id", "YOUR_PARSE_APPLICATION_ID");
             request.Headers.Add("X-Parse-Master-Key", MasterKey);
             (await http.SendAsync(request)).EnsureSuccessStatusCode();

@@ -108,12 +108,12 @@ namespace FenleVio.Tests
         [Theory]
         [InlineData("anne.hansen@example.dk", true)]
         [InlineData("a-b_c@mit-firma.co.uk", true)]
-        [InlineData("anne@example.info", false)]
+        [InlineData("anne@example.info", true)]
         [InlineData("anne@example", false)]
         [InlineData("anne hansen@example.dk", false)]
         [InlineData("anne.example.dk", false)]
         [InlineData(null, false)]
-        public void IsValidEmail_takes_two_or_three_letter_suffixes_only(string email, bool valid)
+        public void IsValidEmail_takes_suffixes_of_two_or_more_letters(string email, bool valid)
         {
             Assert.Equal(valid, UserHelper.IsValidEmail(email));
         }

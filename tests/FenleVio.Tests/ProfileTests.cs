@@ -41,6 +41,20 @@ namespace FenleVio.Tests
         }
 
         [Fact]
+        public async Task A_failed_fetch_of_the_profile_signs_out()
+        {
+            var app = new AppDriver();
+            var user = await AppDriver.SignUp(AppDriver.NewEmail());
+            app.Start("EventsPage");
+            await AppDriver.Delete("users/" + user.ObjectId);
+            app.Tap("Profil");
+            app.Answer("Log venligst på igen");
+            app.WaitFor("] Log ind");
+            Assert.Contains("=== MainPage", app.Shown);
+            Assert.Null(ParseUser.CurrentUser);
+        }
+
+        [Fact]
         public async Task Email_of_another_user_is_refused_and_an_invalid_one_alerts()
         {
             var other = AppDriver.NewEmail();

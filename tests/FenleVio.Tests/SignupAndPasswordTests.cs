@@ -60,7 +60,7 @@ namespace FenleVio.Tests
         [Fact]
         public async Task Signup_creates_the_user_and_opens_the_events_page()
         {
-            var email = AppDriver.NewEmail();
+            var email = AppDriver.NewEmail().Replace(".com", ".info");
             var app = OpenSignup();
             Fill(app, email.ToUpper());
             app.Tap("Opret bruger");
@@ -71,6 +71,25 @@ namespace FenleVio.Tests
             Assert.Contains("\"firstName\":\"Anne\"", user);
             Assert.Contains("\"lastName\":\"Hansen\"", user);
             Assert.Contains("\"isCompany\":true", user);
+        }
+
+        [Fact]
+        public void Signup_page_opens_when_Parse_Config_cannot_be_fetched()
+        {
+            var app = new AppDriver().Start();
+            var server = Environment.GetEnvironmentVariable("PARSE_SERVER_URL");
+            Environment.SetEnvironmentVariable("PARSE_SERVER_URL", "http://127.0.0.1:9/parse/");
+            try
+            {
+                app.Tap("Opret bruger");
+                app.WaitFor("=== SignupPage");
+                Android.App.ActivityThread.Current.WaitForIdle(1000);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PARSE_SERVER_URL", server);
+            }
+            Assert.DoesNotContain("Unhandled exception", app.Errors.ToString());
         }
 
         [Fact]
