@@ -49,7 +49,7 @@ namespace FenleVio
 
 		async void OnSignupTapped(object sender,EventArgs e)
         {
-			// Only a true result, meaning every check and both Parse calls passed, moves on. On
+			// Only a true result, meaning every check and the sign-up passed, moves on. On
 			// false the alert has already been shown and the user stays on this page.
 			if (await DoSignup())
 			{
@@ -135,8 +135,6 @@ namespace FenleVio
 				var isCompany = (xProfileType.SelectedIndex == 1);
 				newUser["isCompany"] = isCompany;
 				await newUser.SignUpAsync();
-
-				await newUser.SaveAsync();
 
 				LoadingCircle.IsRunning = false;
 				return true;
