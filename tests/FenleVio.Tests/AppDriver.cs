@@ -137,32 +137,21 @@ namespace FenleVio.Tests
         /// </summary>
         public static async Task Approve(string className, string objectId)
         {
-            using var http = new HttpClient();
-            var request = new HttpRequestMessage(HttpMethod.Put, ParseClient.ServerUrl + "classes/" + className + "/" + objectId)
-            {
-                Content = new StringContent("{\"approved\":true}", Encoding.UTF8, "application/json")
-            };
-            request.Headers.Add("X-Parse-Application-Id", "YOUR_PARSE_APPLICATION_ID");
-            request.Headers.Add("X-Parse-Master-Key", MasterKey);
-            (await http.SendAsync(request)).EnsureSuccessStatusCode();
+            var content = new StringContent("{\"approved\":true}", Encoding.UTF8, "application/json");
+            (await AsMaster(HttpMethod.Put, "classes/" + className + "/" + objectId, content)).EnsureSuccessStatusCode();
         }
 
-        public static async Task Delete(string path)
-        {
-            using var http = new HttpClient();
-            var request = new HttpRequestMessage(HttpMethod.Delete, ParseClient.ServerUrl + path);
-            request.Headers.Add("X-Parse-Application-Id", "YOUR_PARSE_APPLICATION_ID");
-            request.Headers.Add("X-Parse-Master-Key", MasterKey);
-            (await http.SendAsync(request)).EnsureSuccessStatusCode();
-        }
+        public static async Task Delete(string path) => (await AsMaster(HttpMethod.Delete, path)).EnsureSuccessStatusCode();
 
-        public static async Task<string> Get(string path)
+        public static async Task<string> Get(string path) => await (await AsMaster(HttpMethod.Get, path)).Content.ReadAsStringAsync();
+
+        static async Task<HttpResponseMessage> AsMaster(HttpMethod method, string path, HttpContent content = null)
         {
             using var http = new HttpClient();
-            var request = new HttpRequestMessage(HttpMethod.Get, ParseClient.ServerUrl + path);
+            var request = new HttpRequestMessage(method, ParseClient.ServerUrl + path) { Content = content };
             request.Headers.Add("X-Parse-Application-Id", "YOUR_PARSE_APPLICATION_ID");
             request.Headers.Add("X-Parse-Master-Key", MasterKey);
-            return await (await http.SendAsync(request)).Content.ReadAsStringAsync();
+            return await http.SendAsync(request);
         }
     }
 }
