@@ -59,7 +59,7 @@ namespace FenleVio.Tests
         {
             new AppDriver();
             await AppDriver.SignUp(AppDriver.NewEmail());
-            // Stændertorvet, Roskilde, with a unique day far ahead so that other tests' events stay out.
+            // Stændertorvet, Roskilde, on a day far ahead; events of earlier runs are left out by id.
             var day = DateTime.Today.AddDays(400 + new Random().Next(3000));
             var twice = await CreateEvent("To " + Guid.NewGuid().ToString("N"), 55.64205, 12.08087, (day.AddHours(10), day.AddHours(11)), (day.AddHours(20), day.AddHours(22)));
             var late = await CreateEvent("Sen " + Guid.NewGuid().ToString("N"), 55.64205, 12.08087, (day.AddDays(2).AddHours(10), day.AddDays(2).AddHours(11)));
@@ -67,14 +67,15 @@ namespace FenleVio.Tests
             var waiting = await CreateEvent("Venter " + Guid.NewGuid().ToString("N"), 55.64205, 12.08087, (day.AddHours(10), day.AddHours(11)));
             foreach (var evt in new[] { twice, late, far })
                 await AppDriver.Approve("Event", evt.ObjectId);
+            var ours = new[] { twice, late, far, waiting }.Select(e => e.ObjectId).ToList();
 
             // The window's end widens by a day, so the second range ending at 22:00 is found.
-            var found = await EventHelper.GetEvents(day, day, 55.6, 12.0, 25);
+            var found = (await EventHelper.GetEvents(day, day, 55.6, 12.0, 25)).Where(e => ours.Contains(e.Id)).ToList();
             Assert.Equal(new[] { twice.ObjectId, twice.ObjectId }, found.Select(e => e.Id));
             Assert.Equal(new[] { day.AddHours(10), day.AddHours(20) }, found.Select(e => e.FromDateAndTime));
             Assert.Equal("Esbjerg", found[0].City);
 
-            var wide = await EventHelper.GetEvents(day, day.AddDays(2), 55.6, 12.0, 250);
+            var wide = (await EventHelper.GetEvents(day, day.AddDays(2), 55.6, 12.0, 250)).Where(e => ours.Contains(e.Id)).ToList();
             Assert.Equal(4, wide.Count);
             Assert.DoesNotContain(wide, e => e.Id == waiting.ObjectId);
         }
