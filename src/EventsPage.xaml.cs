@@ -32,7 +32,7 @@ namespace FenleVio
             xToDatePicker.Date = xFromDatePicker.Date.AddMonths(1);
             if (Preferences.ContainsKey("Radius"))
             {
-                RadiusPicker.SelectedIndex = (int)Convert.ToInt16(Preferences.Get("Radius", 1).ToString());
+                RadiusPicker.SelectedIndex = Preferences.Get("Radius", 1);
             }
             else {
                 RadiusPicker.SelectedIndex = 0;
@@ -163,7 +163,7 @@ namespace FenleVio
                         searchStatus = $"{FoundEvents.Count} begivenheder fundet";
                         break;
                 }
-                lblSearchStatus.Text = $"{searchStatus}";
+                lblSearchStatus.Text = searchStatus;
                 LoadingCircle.IsRunning = false;
             }
             catch (Parse.ParseException)
