@@ -110,12 +110,11 @@ namespace FenleVio.Helpers
                 };
 
                 // Each result item is expected to be a ParseObject whose "event" field holds the
-                // gathering. A different item type fails the cast below.
+                // gathering. A different item type fails the cast in the loop below.
                 var timespans = await ParseCloud.CallFunctionAsync<List<object>>("getEvents", data);
                 var events = new List<Event>();
-                foreach (var timespan_ in timespans)
+                foreach (ParseObject timespan in timespans)
                 {
-                    var timespan = (ParseObject)timespan_;
                     var eventPO = timespan.Get<ParseObject>("event");
 
                     // Only add events that has been approved.
