@@ -140,7 +140,7 @@ namespace FenleVio.Models
             }
             if (eventPO.ContainsKey("organizer"))
             {
-                Organizer = eventPO.Get<string>("organizer");;
+                Organizer = eventPO.Get<string>("organizer");
             }
             // Only these two fields come from the time-span object. All other values come from the
             // event object.
