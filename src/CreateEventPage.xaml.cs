@@ -110,7 +110,7 @@ namespace FenleVio
                     Uri.TryCreate($"http://{xReadMoreEntry.Text}", UriKind.Absolute, out uri) ||
                     Uri.TryCreate($"https://{xReadMoreEntry.Text}", UriKind.Absolute, out uri))
                 {
-                    xReadMoreEntry.Text = uri.AbsoluteUri.ToString();
+                    xReadMoreEntry.Text = uri.AbsoluteUri;
                 }
                 else
                 {
@@ -232,8 +232,8 @@ namespace FenleVio
 
         public async Task<bool> GetPosition(string address, bool updateAddress)
         {
-            var pins = await coder.GetPositionsForAddressAsync(address);
-            var position = pins.FirstOrDefault();
+            var positions = await coder.GetPositionsForAddressAsync(address);
+            var position = positions.FirstOrDefault();
 
             map.Pins.Clear();
 
