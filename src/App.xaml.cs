@@ -40,7 +40,7 @@ namespace FenleVio
             // Only the current thread's formatting culture changes, so dates and numbers formatted
             // on this thread follow Danish conventions; the UI culture and other threads keep
             // theirs.
-            var ci = new System.Globalization.CultureInfo("da-dk");
+            var ci = new CultureInfo("da-dk");
             Thread.CurrentThread.CurrentCulture = ci;
         }
 
